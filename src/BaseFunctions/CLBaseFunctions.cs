@@ -34,7 +34,7 @@ namespace BaseFunctions
         /// </summary>
         public static string GetAppPath()
         {
-             string sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Substring(6);
+             string sPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
              if (sPath.EndsWith("\\"))
                  return sPath.Substring(0, sPath.Length - 1);
              return sPath;
@@ -1172,7 +1172,10 @@ namespace BaseFunctions
                 CStr.Close();
                 MemStrm.Close();
 
-                return new UnicodeEncoding().GetString(MemStrm.ToArray());
+                byte[] CipherBytes = MemStrm.ToArray();
+                char[] CipherChars = new char[CipherBytes.Length / 2];
+                Buffer.BlockCopy(CipherBytes, 0, CipherChars, 0, CipherBytes.Length);
+                return new string(CipherChars);
             }
 
             /// <summary>
@@ -1189,7 +1192,10 @@ namespace BaseFunctions
                 CStr.Write(MsgBuffer, 0, MsgBuffer.Length);
                 CStr.Close();
                 MemStrm.Close();
-                return new UnicodeEncoding().GetString(MemStrm.ToArray());
+                byte[] CipherBytes = MemStrm.ToArray();
+                char[] CipherChars = new char[CipherBytes.Length / 2];
+                Buffer.BlockCopy(CipherBytes, 0, CipherChars, 0, CipherBytes.Length);
+                return new string(CipherChars);
             }
 
             /// <summary>
@@ -1202,7 +1208,8 @@ namespace BaseFunctions
                 try
                 {
                     MemoryStream MemStrm = new MemoryStream();
-                    Byte[] MsgBuffer = new UnicodeEncoding().GetBytes(data);
+                    Byte[] MsgBuffer = new Byte[data.Length * 2];
+                    Buffer.BlockCopy(data.ToCharArray(), 0, MsgBuffer, 0, MsgBuffer.Length);
                     TripleDESCryptoServiceProvider sdc = new TripleDESCryptoServiceProvider();
                     CryptoStream CStr = new CryptoStream(MemStrm, sdc.CreateDecryptor(desKey, desIV), CryptoStreamMode.Write);
                     CStr.Write(MsgBuffer, 0, MsgBuffer.Length);

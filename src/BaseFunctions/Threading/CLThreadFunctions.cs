@@ -72,7 +72,7 @@ namespace BaseFunctions.Threading
             foreach (Process otherProcess in otherProcesses)
             {
                 if (otherProcess.Id != currentProcess.Id &&
-                    Assembly.GetExecutingAssembly().Location.
+                    Assembly.GetEntryAssembly().Location.
                     Replace("/", "\\") == currentProcess.MainModule.FileName)
                 {
                     // Found an earlier version of this app 
