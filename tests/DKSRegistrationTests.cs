@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.IO;
 using DKS;
 using Xunit;
 
@@ -19,6 +21,24 @@ namespace ProofsAndAlgorithms.Tests
                 }
             }
             Program.DKSVersion = Program.DKSVersionEnum.Undefine;
+        }
+
+        [Fact]
+        public void TheProgramPrintsTheResultAndTheReason()
+        {
+            foreach (string arguments in new[] { "\"Max Mustermann\" 1234-5678 DKS62", "\"Max Mustermann\"" })
+            {
+                ProcessStartInfo start = new ProcessStartInfo("mono", "DKSRegistration.exe " + arguments);
+                start.WorkingDirectory = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+                start.UseShellExecute = false;
+                start.RedirectStandardOutput = true;
+                using (Process program = Process.Start(start))
+                {
+                    Assert.Equal("Registration failed: Undefined", program.StandardOutput.ReadToEnd().Trim());
+                    program.WaitForExit();
+                    Assert.Equal(1, program.ExitCode);
+                }
+            }
         }
     }
 }

@@ -26,5 +26,15 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal("Grüße", TripleDESEncryption.DecryptData(TripleDESEncryption.EncryptData(desKey, desIV, "Grüße"), desKey, desIV));
             Assert.Equal("", TripleDESEncryption.EncryptData(null, "key"));
         }
+
+        [Fact]
+        public void RijndaelGivesTheTextBack()
+        {
+            string cipher = RijndaelSimple.Encrypt("Grüße aus Köln", "pass phrase", "salt value", "SHA1", 2, "@1B2c3D4e5F6g7H8", 256);
+            Assert.NotEqual("Grüße aus Köln", cipher);
+            Assert.Equal("Grüße aus Köln", RijndaelSimple.Decrypt(cipher, "pass phrase", "salt value", "SHA1", 2, "@1B2c3D4e5F6g7H8", 256));
+            Assert.Null(RijndaelSimple.Decrypt("no base64!", "pass phrase", "salt value", "SHA1", 2, "@1B2c3D4e5F6g7H8", 256));
+            Assert.Null(RijndaelSimple.Encrypt("Grüße", "pass phrase", "salt value", "SHA1", 2, "too short", 256));
+        }
     }
 }
