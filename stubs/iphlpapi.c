@@ -20,7 +20,7 @@ int SendARP(unsigned int DestIP, unsigned int SrcIP, unsigned char *pMacAddr, in
     int i, found = 0;
 
     (void)SrcIP;
-    if (pMacAddr == NULL || PhyAddrLen == NULL || *PhyAddrLen < 6)
+    if (*PhyAddrLen < 6)
         return ERROR_INVALID_PARAMETER;
     arp = fopen("/proc/net/arp", "r");
     if (arp == NULL)
