@@ -4,7 +4,6 @@
  * declares it: it sends no ARP request, it looks the address up in the kernel's ARP table.
  */
 #include <stdio.h>
-#include <string.h>
 #include <arpa/inet.h>
 
 #define ERROR_BAD_NET_NAME 67
