@@ -40,6 +40,10 @@ namespace ProofsAndAlgorithms.Tests
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "abc");
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", CLBaseFunctions.GetMD5HashFromFile(file));
+            using (File.OpenRead(file))
+            {
+                Assert.Equal("900150983cd24fb0d6963f7d28e17f72", CLBaseFunctions.GetMD5HashFromFile(file));
+            }
             File.Delete(file);
             Assert.Equal("", CLBaseFunctions.GetMD5HashFromFile(file));
 
@@ -66,6 +70,8 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal("2,3", CLBaseFunctions.GetValueFromString(message, "Count"));
             Assert.Equal("ktaed#kurz", CLBaseFunctions.GetValueFromString(message, "TestOfProperty"));
             Assert.Equal("", CLBaseFunctions.GetValueFromString(null, "Count"));
+            Assert.Equal("", CLBaseFunctions.GetValueFromString(message, "Missing"));
+            Assert.Equal("1", CLBaseFunctions.GetValueFromString("Befehlsarame=1 Example=2,3", "Befehlsarame"));
 
             string cmd, parameters;
             CLBaseFunctions.GetCommandLineValues(" \"C:\\test\\bild 1.bmp\" -e Test1 10 /Orients,/NoMenue", out cmd, out parameters);

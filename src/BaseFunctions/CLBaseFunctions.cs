@@ -112,7 +112,7 @@ namespace BaseFunctions
             if (!File.Exists(file_name))
                 return ("");
         
-                FileStream file = new FileStream(file_name, FileMode.Open);
+                FileStream file = new FileStream(file_name, FileMode.Open, FileAccess.Read);
                 MD5 md5 = new MD5CryptoServiceProvider();
                 byte[] retVal = md5.ComputeHash(file);
                 file.Close();
@@ -152,6 +152,7 @@ namespace BaseFunctions
                 //C:\Temp\Report.txt /Example=\"Test mit Anführungszeichen und leerzeichen\" /TestOfProperty=ktaed#kurz
 
                 int pos = message.IndexOf(" " + valueName + "=", StringComparison.InvariantCultureIgnoreCase) + valueName.Length + 2;//Position des beginns vom Wert
+                if (pos == valueName.Length + 1 && !message.StartsWith(valueName + "=", StringComparison.InvariantCultureIgnoreCase)) return "";//Name nicht gefunden (am Anfang steht er ohne Leerzeichen)
                 string value = message.Substring(pos);
                 int endPos;
                 if (value.StartsWith("\""))//wenn der Wert mit " anfängt dann wird bis zum nächsten " ausgelesen ...
