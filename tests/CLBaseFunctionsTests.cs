@@ -174,7 +174,7 @@ namespace ProofsAndAlgorithms.Tests
             try
             {
                 Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("fr-FR");
-                Assert.Equal("fr-FR", CLBaseFunctions.GetCultureName(LanguageEnum.American));
+                Assert.Equal("fr-FR", CLBaseFunctions.GetCultureName(LanguageEnum.DB_Default));
                 Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja-JP");
                 Assert.Equal("de-DE", CLBaseFunctions.GetCultureName(LanguageEnum.DB_Default));
             }

@@ -19,7 +19,7 @@ namespace ProofsAndAlgorithms.Tests
                     Assert.Equal(columns[3].ToUpper().Replace(":", "-"), NetWorkInfo.GetMAC(columns[0]));
                 }
             }
-            Assert.Equal("00-00-00-00-00-00", NetWorkInfo.GetMAC("127.0.0.1"));
+            Assert.Equal("", NetWorkInfo.GetMAC("127.0.0.1"));
         }
     }
 }

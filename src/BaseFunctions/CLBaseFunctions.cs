@@ -809,7 +809,7 @@ namespace BaseFunctions
             }
             else
             {
-                return (int)(int)val + 1;
+                return (int)Math.Ceiling(val);
             }
         }
 
@@ -925,6 +925,7 @@ namespace BaseFunctions
             {
                 case LanguageEnum.Czech: return "cs-CZ";
                 case LanguageEnum.Dutch: return "nl-NL";
+                case LanguageEnum.American: return "en-US";
                 case LanguageEnum.English: return "en-GB";
                 case LanguageEnum.French: return "fr-FR";
                 case LanguageEnum.German: return "de-DE";
@@ -1468,7 +1469,7 @@ namespace BaseFunctions.NetWork
             System.Net.IPAddress destip = System.Net.IPAddress.Parse(ipAdress);
             byte[] pMacAddr = new byte[6];
             int byteLen = pMacAddr.Length;
-            SendARP((int)destip.Address, 0, pMacAddr, ref byteLen);
+            if (SendARP((int)destip.Address, 0, pMacAddr, ref byteLen) != 0) return "";
             destip.GetAddressBytes();
             string strMacAdress = System.BitConverter.ToString(pMacAddr, 0, byteLen);
             return strMacAdress;

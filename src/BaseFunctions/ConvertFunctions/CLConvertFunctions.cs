@@ -100,6 +100,7 @@ namespace BaseFunctions.ConvertFunctions
         public static byte ConvertBitArrToByte(Byte[] BitArray)
         {
             byte bytTmp = 0;
+            BitArray = (Byte[])BitArray.Clone();
             Array.Reverse(BitArray);
             if (BitArray.Length == 8)
                 for (int i = 0; i < BitArray.Length; i++)
@@ -276,6 +277,11 @@ namespace BaseFunctions.ConvertFunctions
                 if (value == null)
                 {
                     return false;
+                }
+
+                if (value.ToString() == "1")
+                {
+                    return true;
                 }
 
                 return Convert.ToBoolean(value);

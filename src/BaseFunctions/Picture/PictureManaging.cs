@@ -220,6 +220,7 @@ namespace BaseFunctions.Picture
                 return null;
             }
 
+            System.Drawing.Image original = image;
             if (resizeToMaxSize == false)
             {
                 if (image.Size.Height > size.Height || image.Size.Width > size.Width)
@@ -270,6 +271,10 @@ namespace BaseFunctions.Picture
 
             graNew.DrawImage(image, new Point(x, y));
             graNew.Dispose();
+            if (image != original)
+            {
+                image.Dispose();
+            }
 
             return bmpNew;
         }

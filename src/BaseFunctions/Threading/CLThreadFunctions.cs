@@ -73,7 +73,7 @@ namespace BaseFunctions.Threading
             {
                 if (otherProcess.Id != currentProcess.Id &&
                     Assembly.GetEntryAssembly().Location.
-                    Replace("/", "\\") == currentProcess.MainModule.FileName)
+                    Replace("/", "\\") == otherProcess.MainModule.FileName)
                 {
                     // Found an earlier version of this app 
                     // running under the same name
