@@ -142,8 +142,11 @@ namespace ProofsAndAlgorithms.Tests
         {
             Assert.Equal(1.24m, CLBaseFunctions.ConvertDecimalToCurrency(1.235m));
             Assert.Equal(1.23m, CLBaseFunctions.ConvertDecimalToCurrency(1.239m, false));
+            Assert.Equal(30000000.12m, CLBaseFunctions.ConvertDecimalToCurrency(30000000.129m, false));
             Assert.Equal("26:05", CLBaseFunctions.ConvertTimeSpanToHourFormat(new TimeSpan(1, 2, 5, 9)));
+            Assert.Equal("-0:30", CLBaseFunctions.ConvertTimeSpanToHourFormat(TimeSpan.FromMinutes(-30)));
             Assert.Equal("26:05:09", CLBaseFunctions.ConvertTimeSpanToHourFormatWithSecs(new TimeSpan(1, 2, 5, 9)));
+            Assert.Equal("-0:30:15", CLBaseFunctions.ConvertTimeSpanToHourFormatWithSecs(new TimeSpan(0, 0, -30, -15)));
             Assert.Equal(2, CLBaseFunctions.Gauss(1.2));
             Assert.Equal(2, CLBaseFunctions.Gauss(2.0));
             Assert.Equal(2, CLBaseFunctions.Gauss(1.2m));

@@ -25,6 +25,7 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal("Grüße", TripleDESEncryption.DecryptData(TripleDESEncryption.EncryptData("Grüße", desKey, desIV), desKey, desIV));
             Assert.Equal("Grüße", TripleDESEncryption.DecryptData(TripleDESEncryption.EncryptData(desKey, desIV, "Grüße"), desKey, desIV));
             Assert.Equal("", TripleDESEncryption.EncryptData(null, "key"));
+            Assert.Equal("Grüße", TripleDESEncryption.DecryptData(TripleDESEncryption.EncryptData("Grüße", "Schlüssel"), "Schlüssel"));
         }
 
         [Fact]

@@ -696,7 +696,7 @@ namespace BaseFunctions
             }
             else
             {
-                decimal val2 = (int)((val) * 100);
+                decimal val2 = (long)((val) * 100);
                 return Convert.ToDecimal(string.Format("{0:f}", val2 / 100));
             }
         }
@@ -708,7 +708,7 @@ namespace BaseFunctions
         /// <returns></returns>
         public static string ConvertTimeSpanToHourFormat(System.TimeSpan ts)
         {
-            string strTimeSpan = Convert.ToString((int)ts.TotalHours) + ":";
+            string strTimeSpan = (ts.Ticks < 0 ? "-" : "") + Convert.ToString(Math.Abs((int)ts.TotalHours)) + ":";
             strTimeSpan += Math.Abs(ts.Minutes).ToString("00");
             return strTimeSpan;
         }
@@ -721,9 +721,9 @@ namespace BaseFunctions
         /// <returns></returns>
         public static string ConvertTimeSpanToHourFormatWithSecs(System.TimeSpan ts)
         {
-            string strTimeSpan = Convert.ToString((int)ts.TotalHours) + ":";
-            strTimeSpan += ts.Minutes.ToString("00") + ":";
-            strTimeSpan += ts.Seconds.ToString("00");
+            string strTimeSpan = (ts.Ticks < 0 ? "-" : "") + Convert.ToString(Math.Abs((int)ts.TotalHours)) + ":";
+            strTimeSpan += Math.Abs(ts.Minutes).ToString("00") + ":";
+            strTimeSpan += Math.Abs(ts.Seconds).ToString("00");
             return strTimeSpan;
         }
         #endregion
@@ -1134,6 +1134,8 @@ namespace BaseFunctions
                 }
                 byte[] Key0 = System.Text.Encoding.UTF8.GetBytes(Key.Substring(0, 24));
                 byte[] IV0 = System.Text.Encoding.UTF8.GetBytes(Key.Substring(0, 8));
+                Array.Resize(ref Key0, 24);
+                Array.Resize(ref IV0, 8);
                 return EncryptData(data, Key0, IV0);
             }
 
@@ -1155,6 +1157,8 @@ namespace BaseFunctions
                 }
                 byte[] Key0 = System.Text.Encoding.UTF8.GetBytes(Key.Substring(0, 24));
                 byte[] IV0 = System.Text.Encoding.UTF8.GetBytes(Key.Substring(0, 8));
+                Array.Resize(ref Key0, 24);
+                Array.Resize(ref IV0, 8);
                 return DecryptData(data, Key0, IV0);
             }
 
