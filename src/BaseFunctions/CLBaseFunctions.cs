@@ -103,7 +103,7 @@ namespace BaseFunctions
 
         }
         /// <summary>
-        /// Rückgabe des Întegrity-Ćheck Hashcodes mittels MD5-Hash der Datei oder "" falls die Datei nicht existiert
+        /// Rückgabe des Integrity-Check Hashcodes mittels MD5-Hash der Datei oder "" falls die Datei nicht existiert
         /// </summary>
         /// <param name="file_name"></param>
         /// <returns></returns>
