@@ -404,8 +404,7 @@ namespace BaseFunctions
         {
             try
             {
-                DateTime d = DateTime.Parse(stringDate);
-                return d;
+                return DateTime.Parse(stringDate);
             }
             catch
             {
@@ -453,8 +452,7 @@ namespace BaseFunctions
         {
             //YYYYMMDD wird zurückgeliefert
 
-            int i = Date.Year;
-            return i.ToString("0000") + Date.Month.ToString("00") + Date.Day.ToString("00");
+            return Date.Year.ToString("0000") + Date.Month.ToString("00") + Date.Day.ToString("00");
 
 
         }
@@ -1474,7 +1472,6 @@ namespace BaseFunctions.NetWork
             byte[] pMacAddr = new byte[6];
             int byteLen = pMacAddr.Length;
             if (SendARP((int)destip.Address, 0, pMacAddr, ref byteLen) != 0) return "";
-            destip.GetAddressBytes();
             string strMacAdress = System.BitConverter.ToString(pMacAddr, 0, byteLen);
             return strMacAdress;
         }

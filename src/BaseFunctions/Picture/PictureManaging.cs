@@ -329,10 +329,8 @@ namespace BaseFunctions.Picture
             if (bmp1.Size != bmp2.Size)
                 return false;
             ImageConverter converter = new ImageConverter();
-            byte[] bytes1 = new byte[1];
-            bytes1 = (byte[])converter.ConvertTo(bmp1, bytes1.GetType());
-            byte[] bytes2 = new byte[1];
-            bytes2 = (byte[])converter.ConvertTo(bmp2, bytes2.GetType());
+            byte[] bytes1 = (byte[])converter.ConvertTo(bmp1, typeof(byte[]));
+            byte[] bytes2 = (byte[])converter.ConvertTo(bmp2, typeof(byte[]));
             SHA256Managed sha = new SHA256Managed();
             byte[] hash1 = sha.ComputeHash(bytes1);
             byte[] hash2 = sha.ComputeHash(bytes2);

@@ -27,8 +27,6 @@ namespace BaseFunctions.Security
                 currentDomain.SetPrincipalPolicy(principalPolicy);
                 WindowsPrincipal windowsPrincipal = (System.Security.Principal.WindowsPrincipal)System.Threading.Thread.CurrentPrincipal;
 
-                WindowsIdentity windowsIdentity = (System.Security.Principal.WindowsIdentity)windowsPrincipal.Identity;
-
                 return windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
             }
             catch
